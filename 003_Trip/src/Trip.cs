@@ -786,6 +786,23 @@ namespace Vallanix.WindowsMobile.Forms
         }
 		#endregion
 	}
+
+    /// <summary>
+    /// Shows MessageBoxDlg in place of the system message box.
+    /// </summary>
+    public class MessageBoxEx
+    {
+        /// <summary>
+        /// Shows the dialog modally and returns the button chosen. The default button is not used.
+        /// </summary>
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            using (MessageBoxDlg dialog = new MessageBoxDlg(text, caption, buttons, icon))
+            {
+                return dialog.ShowDialog();
+            }
+        }
+    }
 }
 
 namespace Vallanix.WindowsMobile.Media
