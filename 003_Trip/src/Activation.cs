@@ -22,7 +22,7 @@ namespace Trip
 
         public Activation()
         {
-            XML_CURRENT_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            XML_CURRENT_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             XML_ACTIVATION_FILE = XML_CURRENT_PATH + "\\Activation.xml";
             _OsVersion = string.Format("{0} {1}.{2}.{3}", Environment.OSVersion.Platform.ToString(), Environment.OSVersion.Version.Major.ToString(), Environment.OSVersion.Version.Minor.ToString(), Environment.OSVersion.Version.Build.ToString());
             try

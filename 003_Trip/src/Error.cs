@@ -19,7 +19,7 @@ namespace Trip
 		{
 			try
 			{
-				string strErrorFile = string.Format("{0}\\Errors.txt", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+				string strErrorFile = string.Format("{0}\\Errors.txt", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
 				if(File.Exists(strErrorFile))
 				{

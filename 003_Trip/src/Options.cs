@@ -481,9 +481,9 @@ namespace Trip
             {
                 if (_Navigators == null)
                 {
-                    // CodeBase on the Compact Framework is a plain file path, so GetDirectoryName
+                    // Location is a plain file path, so GetDirectoryName
                     // yields the program folder.
-                    string navconffile = string.Format("{0}\\Config\\Navigators.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+                    string navconffile = string.Format("{0}\\Config\\Navigators.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
                     LoadNavigators(navconffile);
                 }
                 return _Navigators;

@@ -14,9 +14,9 @@ namespace Trip
     public class Settings
     {
         /// <summary>
-        /// CodeBase gives the directory the running assembly was loaded from.
+        /// Location gives the file the running assembly was loaded from; its folder is the program folder.
         /// </summary>
-        private static string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private static string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         public static string CURRENT_PATH { get { return path; } }
 
         private static string _assemblyName = string.Empty;

@@ -1114,7 +1114,7 @@ namespace Trip.Language
         {
             // Each read loads a new Bitmap from disk, relative to the application path. Callers
             // own the image that is returned.
-            get { return new Bitmap(string.Format(@"{0}\{1}", Settings.CURRENT_PATH, _file)); }
+            get { return new Bitmap(string.Format(@"{0}\{1}", Settings.CURRENT_PATH, _file).Replace('\\', System.IO.Path.DirectorySeparatorChar)); }
         }
         #endregion
 

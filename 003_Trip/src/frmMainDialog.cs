@@ -82,7 +82,7 @@ namespace Trip
 		public frmMainDialog()
 		{
 			this.ShowSplashScreen();
-			XML_FILE_PATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			XML_FILE_PATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			XML_CONFIG_FILE = string.Format(@"{0}\Config\Config.xml", XML_FILE_PATH);
 			XML_OPTIONS_FILE = string.Format(@"{0}\Config\Options.xml", XML_FILE_PATH);
 			XML_NAVIGATORS_FILE = string.Format(@"{0}\Config\Navigators.xml", XML_FILE_PATH);

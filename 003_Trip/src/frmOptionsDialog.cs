@@ -2548,7 +2548,7 @@ namespace Trip
             InitializeLanguageSettings();
             // Force the purpose to be reloaded
            
-            String purposeFile = String.Format("{0}\\Config\\{1}", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase),
+            String purposeFile = String.Format("{0}\\Config\\{1}", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location),
                             Options.LanguageFile);
             
             // The handler's list is reloaded from a file in the Config folder next to the

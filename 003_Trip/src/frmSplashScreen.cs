@@ -50,23 +50,23 @@ namespace Trip
             try
             {
                 // read full path where current assembly is (.exe) file is placed
-                string currentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string currentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (Screen.PrimaryScreen.Bounds.Height == Screen.PrimaryScreen.Bounds.Width)
                 {
                     //Device has a square screen - load square size splash screen 
-                    bmpSplashScreen = new Bitmap(currentPath + "\\Images\\splash_screen_square.jpg");
+                    bmpSplashScreen = new Bitmap((currentPath + "\\Images\\splash_screen_square.jpg").Replace('\\', Path.DirectorySeparatorChar));
                     e.Graphics.DrawImage(bmpSplashScreen, this.ClientRectangle, new System.Drawing.Rectangle(0, 0, bmpSplashScreen.Width, bmpSplashScreen.Height), GraphicsUnit.Pixel);
                 }
                 else if (Screen.PrimaryScreen.Bounds.Height < Screen.PrimaryScreen.Bounds.Width)
                 {
                     //Device in landscape mode - load landscape size splash screen
-                    bmpSplashScreen = new Bitmap(currentPath + "\\Images\\splash_screen_landscape.jpg");
+                    bmpSplashScreen = new Bitmap((currentPath + "\\Images\\splash_screen_landscape.jpg").Replace('\\', Path.DirectorySeparatorChar));
                     e.Graphics.DrawImage(bmpSplashScreen, this.ClientRectangle, new System.Drawing.Rectangle(0, 0, bmpSplashScreen.Width, bmpSplashScreen.Height), GraphicsUnit.Pixel);
                 }
                 else
                 {
                     //Device in portrait mode - load portrait size splash screen
-                    bmpSplashScreen = new Bitmap(currentPath + "\\Images\\splash_screen.jpg");
+                    bmpSplashScreen = new Bitmap((currentPath + "\\Images\\splash_screen.jpg").Replace('\\', Path.DirectorySeparatorChar));
                     e.Graphics.DrawImage(bmpSplashScreen, this.ClientRectangle, new System.Drawing.Rectangle(0, 0, bmpSplashScreen.Width, bmpSplashScreen.Height), GraphicsUnit.Pixel);
                 }
             }

@@ -20,9 +20,9 @@ namespace Trip.Language
 		/// </summary>
 		public static bool LoadFirstRunStrings()
 		{
-			// CodeBase gives the executing assembly's path. Its directory name is the install
+			// Location gives the executing assembly's path. Its directory name is the install
 			// folder, and Config is resolved under it with a backslash separator.
-			string filePath = string.Format("{0}\\Config\\FirstRun.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+			string filePath = string.Format("{0}\\Config\\FirstRun.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 			
 			if (File.Exists(filePath))
 			{
@@ -142,7 +142,7 @@ namespace Trip.Language
 		{
 			// Options.LanguageFile is read on every call. Changing it and calling the loaders
 			// again switches language. Entries the new file lacks keep the old language's text.
-			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), Options.LanguageFile);
+			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Options.LanguageFile);
 			
 			if (File.Exists(filePath))
 			{
@@ -248,7 +248,7 @@ namespace Trip.Language
 		/// </summary>
 		public static bool LoadOptionsFormStrings()
 		{
-			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), Options.LanguageFile);
+			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Options.LanguageFile);
 
 			if (File.Exists(filePath))
 			{
@@ -376,7 +376,7 @@ namespace Trip.Language
 		/// </summary>
 		public static bool LoadOverviewFormStrings()
 		{
-			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), Options.LanguageFile);
+			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Options.LanguageFile);
 
 			if (File.Exists(filePath))
 			{
@@ -460,7 +460,7 @@ namespace Trip.Language
 		/// </summary>
 		public static bool LoadMessageBoxStrings()
 		{
-			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), Options.LanguageFile);
+			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Options.LanguageFile);
 
 			if (File.Exists(filePath))
 			{
@@ -578,7 +578,7 @@ namespace Trip.Language
 		/// </summary>
 		public static bool LoadActivationStrings()
 		{
-			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), Options.LanguageFile);
+			string filePath = string.Format("{0}\\Config\\{1}", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Options.LanguageFile);
 
 			if (File.Exists(filePath))
 			{
