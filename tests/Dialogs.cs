@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs the program opens while a test runs, so no test waits on one.
+    /// A timer on the test's thread looks at the open modal forms: a message box is answered with
+    /// the next result queued (OK when none is) and its text recorded; any other modal form is
+    /// handed to the test's own handler. A form left unanswered for 10 s is closed and recorded.
+    /// </summary>
+    sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        private readonly Func<Form, bool> handler;
+        private readonly Timer timer = new Timer { Interval = 50 };
+        private readonly HashSet<Form> handled = new HashSet<Form>();
+        private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+
+        public Dialogs(Func<Form, bool> handler = null)
+        {
+            this.handler = handler;
+            timer.Tick += delegate { Look(); };
+            timer.Start();
+        }
+
+        public Dialogs Answer(params DialogResult[] results)
+        {
+            foreach (DialogResult r in results) Answers.Enqueue(r);
+            return this;
+        }
+
+        private void Look()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+            foreach (Form f in forms)
+            {
+                if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
+                if (f.GetType().Name == "MessageBoxDlg")
+                {
+                    handled.Add(f);
+                    Messages.Add((string)Field(f, "message"));
+                    f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                }
+                else if (handler != null && handler(f))
+                {
+                    handled.Add(f);
+                }
+                else if (!seen.ContainsKey(f))
+                {
+                    seen[f] = DateTime.Now;
+                }
+                else if (DateTime.Now - seen[f] > TimeSpan.FromSeconds(10))
+                {
+                    handled.Add(f);
+                    Messages.Add("unanswered " + f.GetType().Name);
+                    f.Close();
+                }
+            }
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}
