@@ -16,4 +16,8 @@ if [ -z "${DISPLAY:-}" ]; then
   trap 'kill $pids 2>/dev/null || true' EXIT
 fi
 export MONO_IOMAP=all
+# The device's \Windows folder (the trial file lives there) is the file system's /Windows.
+mkdir -p /Windows 2>/dev/null || true
+# As an install would: find the navigators and register the default one.
+[ -f Config/Navigators.xml ] || mono Detect.exe
 mono solteNor.exe "$@"

@@ -62,11 +62,12 @@ namespace Trip
         /// </summary>
         static Options()
         {
-            // The match is case-sensitive and checks only the start of the name.
-            if (Settings.AssemblyName.StartsWith("easy"))
-                REG_KEY = "\\SOFTWARE\\lorlaTix.com\\Navigators";
+            // The same exact, case-sensitive name test as frmMainDialog.LoadNavigatorSettings, so
+            // the default navigator is written and read under one key.
+            if (Settings.AssemblyName == "solteNor")
+                REG_KEY = "SOFTWARE\\lorlaTix.com\\Navigators";
             else
-                REG_KEY = "\\SOFTWARE\\Vallanix\\Navigators";
+                REG_KEY = "SOFTWARE\\Vallanix\\Navigators";
 
             // Get Navigator
             RegistryKey item1 = null;

@@ -1471,19 +1471,19 @@ namespace Trip
 		}
 
 		/// <summary>
-		/// The registry key depends on the exact assembly name "solteNor" (case-sensitive here,
-		/// unlike the "easy" prefix test).
+		/// The registry key depends on the exact assembly name "solteNor" (case-sensitive), as in
+		/// Options.
 		/// </summary>
 		private void LoadNavigatorSettings()
 		{
 			string REG_NAVIGATOR = string.Empty;
 			if (Settings.AssemblyName == "solteNor")
 			{
-				REG_NAVIGATOR = @"\SOFTWARE\lorlaTix.com\Navigators";
+				REG_NAVIGATOR = @"SOFTWARE\lorlaTix.com\Navigators";
 			}
 			else
 			{
-				REG_NAVIGATOR = @"\SOFTWARE\Vallanix\Navigators";
+				REG_NAVIGATOR = @"SOFTWARE\Vallanix\Navigators";
 			}
 
 			string NavigatorName = string.Empty;
@@ -2064,7 +2064,7 @@ namespace Trip
 				}
 				else
 				{
-					GenericNavigator.Navigator.Initialize( "TomTom.Navigator, TomTom, Culture=Neutral" );
+					GenericNavigator.Navigator.Initialize( "TomTom.TTSDK6.Navigator, TomTom, Culture=neutral, PublicKeyToken=null" );
 				}
 				this.INavigator = GenericNavigator.Navigator.Instance;
 				VerifyNavigator();
@@ -2614,7 +2614,7 @@ namespace Trip
 
 			try
 			{
-				Process.Start(string.Format(@"{0}\Detect.exe", XML_FILE_PATH), "/noreg");
+				Process.Start(string.Format(@"{0}\Detect.exe", XML_FILE_PATH).Replace('\\', Path.DirectorySeparatorChar), "/noreg");
 			}
 			catch (Win32Exception)
 			{
@@ -2708,6 +2708,7 @@ namespace Trip
 			{
 				Cursor.Current = System.Windows.Forms.Cursors.Default;
 				noSignal = new frmNoSignal(true);
+				noSignal.TopLevel = false;
 				noSignal.Parent = this;
 				noSignal.Show();
 				noSignal.BringToFront();
@@ -2906,6 +2907,7 @@ namespace Trip
 			else
 			{
 				noSignal = new frmNoSignal(false);
+				noSignal.Owner = this;
 				noSignal.ShowDialog();
 				noSignal.Dispose();
 				tbTo.Text = noSignal.Address;

@@ -225,9 +225,9 @@ namespace Trip
                     GenericNavigator.INavigator navigator = GenericNavigator.Navigator.Instance;
                     if (navigator.BringNavigatorToForeground())
                     {
-                        // The sender is built from the parent's caption, so Parent must be set
+                        // The sender is built from the owner's caption, so Owner must be set
                         // before Retry can be clicked in address mode.
-                        Navigator.Common.Sender messageSender = new Navigator.Common.Sender(this.Parent.Text);
+                        Navigator.Common.Sender messageSender = new Navigator.Common.Sender(this.Owner.Text);
                         // The 1500 passed to FlashMessage is a duration, presumably in
                         // milliseconds, so the message shows for about a second and a half before
                         // the address lookup runs.
