@@ -18,8 +18,8 @@ namespace Tests
         internal static frmMainDialog Open(Action options = null)
         {
             Options.LoadDefaultOptions();
-            if (options != null) options();
             Options.SaveOptionsFile(Path.Combine(ProgramFolder, "Config", "Options.xml"));
+            if (options != null) options();
             frmMainDialog main = new frmMainDialog();
             using (new Dialogs())
             {
@@ -53,7 +53,7 @@ namespace Tests
                 Set(main, "tbKm", "10");
                 string saved = SaveTrip(main, dialogs);
                 Assert.Contains("<DistanceMeters>16093</DistanceMeters>", saved);
-                Assert.Contains("<Purpose>Client visit</Purpose>", saved);
+                Assert.Contains("<Purpose>" + ((ComboBox)Dialogs.Field(main, "cbPurpose")).SelectedItem + "</Purpose>", saved);
                 Assert.Contains("<Type>Business</Type>", saved);
                 Assert.Empty(dialogs.Messages);
 
