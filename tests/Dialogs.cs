@@ -9,7 +9,8 @@ namespace Tests
     /// Answers the modal dialogs the program opens while a test runs, so no test waits on one.
     /// A timer on the test's thread looks at the open modal forms: a message box is answered with
     /// the next result queued (OK when none is) and its text recorded; any other modal form is
-    /// handed to the test's own handler. A form left unanswered for 10 s is closed and recorded.
+    /// handed to the test's own handler, which returns false to leave the form alone. A form left
+    /// unanswered for 10 s is closed and recorded.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
@@ -19,6 +20,7 @@ namespace Tests
         private readonly Timer timer = new Timer { Interval = 50 };
         private readonly HashSet<Form> handled = new HashSet<Form>();
         private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+        private Exception failure;
 
         public Dialogs(Func<Form, bool> handler = null)
         {
@@ -45,12 +47,9 @@ namespace Tests
                     handled.Add(f);
                     Messages.Add((string)Field(f, "message"));
                     f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                    continue;
                 }
-                else if (handler != null && handler(f))
-                {
-                    handled.Add(f);
-                }
-                else if (!seen.ContainsKey(f))
+                if (!seen.ContainsKey(f))
                 {
                     seen[f] = DateTime.Now;
                 }
@@ -59,6 +58,24 @@ namespace Tests
                     handled.Add(f);
                     Messages.Add("unanswered " + f.GetType().Name);
                     f.Close();
+                }
+                else if (handler != null)
+                {
+                    // Run after this tick, so that dialogs the handler opens are answered too.
+                    handled.Add(f);
+                    Form form = f;
+                    f.BeginInvoke((MethodInvoker)delegate
+                    {
+                        try
+                        {
+                            if (!handler(form)) handled.Remove(form);
+                        }
+                        catch (Exception e)
+                        {
+                            if (failure == null) failure = e;
+                            form.Close();
+                        }
+                    });
                 }
             }
         }
@@ -73,9 +90,13 @@ namespace Tests
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
+        /// <summary>
+        /// Stops answering; a failure inside the test's handler is thrown here.
+        /// </summary>
         public void Dispose()
         {
             timer.Dispose();
+            if (failure != null) throw new Exception("In a dialog: " + failure.Message, failure);
         }
     }
 }

@@ -829,7 +829,7 @@ namespace Trip
 			// save button.
 			TrialPeriodCheck();			
 
-			HotKeys.RegisterHardwareButton(this, Options.GoToTripButton);
+			Win32.Input.RegisterHardwareButton(this, Options.GoToTripButton);
 
 			rbWork.Focus();
 
@@ -2105,7 +2105,7 @@ namespace Trip
 				}
 			}
 
-			HotKeys.RegisterHardwareButton(this, Options.GoToTripButton);
+			Win32.Input.RegisterHardwareButton(this, Options.GoToTripButton);
 		}
 
 		private void ibtnActivate_Click(object sender, EventArgs e)

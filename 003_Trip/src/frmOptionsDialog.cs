@@ -1793,15 +1793,15 @@ namespace Trip
 		{	
 			Activation activation = new Activation();
 
+            // The activate button is created only on the first call, before Load finishes, so
+            // a repeated check does not add a second button. OnPaint hides it once activated.
+            if (!hasLoaded)
+            {
+                LoadActivateButton();
+            }
+
 			if (!activation.IsActivated())
 			{
-                // The activate button is created only on the first call, before Load finishes, so
-                // a repeated check does not add a second button.
-                if (!hasLoaded)
-                {
-                    LoadActivateButton();
-                }
-
 				// this is a trialversion
 				if (TrialVersion.CheckIfFirstRun())
 				{
@@ -1863,6 +1863,10 @@ namespace Trip
 					}
 				}
 			}
+			else
+			{
+				isActivated = true;
+			}
 		}
         
         /// <summary>
@@ -1885,9 +1889,9 @@ namespace Trip
                 cbSelectedNavigator.Items.Add(Options.Navigators[i]);
             }
 
-            // The stored default is selected only if it is in the list. Otherwise the selection
-            // stays at -1, and SaveOptions then skips the default-navigator update.
-            if (cbSelectedNavigator.Items.Contains(Options.DefaultNavigator))
+            // The stored default is selected only if it is set and in the list. Otherwise the
+            // selection stays at -1, and SaveOptions then skips the default-navigator update.
+            if (Options.DefaultNavigator != null && cbSelectedNavigator.Items.Contains(Options.DefaultNavigator))
             {
                 cbSelectedNavigator.SelectedItem = Options.DefaultNavigator;
             }
@@ -2549,7 +2553,7 @@ namespace Trip
             // Force the purpose to be reloaded
            
             String purposeFile = String.Format("{0}\\Config\\{1}", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location),
-                            Options.LanguageFile);
+                            Options.PurposeFile);
             
             // The handler's list is reloaded from a file in the Config folder next to the
             // executable. It is then pushed into the list box, replacing any unsaved edits there.
