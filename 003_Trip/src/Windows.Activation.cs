@@ -57,6 +57,8 @@ namespace Trip
             // The prefix counts toward CODE_LENGTH, and cbDelete_Click never removes it.
             tbActivationCode.Text = "TRIP-";
 
+            // The form sees the keys first, whichever keypad button has the focus.
+            this.KeyPreview = true;
             this.KeyDown += new KeyEventHandler(frmActivate_KeyDown);
             this.KeyPress += new KeyPressEventHandler(frmActivate_KeyPress);
         }
@@ -243,7 +245,8 @@ namespace Trip
       
             // create the number buttons
             int i = 0;
-            foreach (Control ctrl in this.Controls)
+            // A copy is walked, since the loop takes the placeholders out of Controls.
+            foreach (Control ctrl in new System.Collections.ArrayList(this.Controls))
             {
                 // The label's single character becomes the button text, which cbNumber_Click
                 // appends. Relabeling a placeholder changes the digit it types. The ibtnNumber
