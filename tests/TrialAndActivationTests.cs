@@ -18,6 +18,7 @@ namespace Tests
             Directory.CreateDirectory(@"\Windows");
             Settings.LoadSettings(Path.Combine(ProgramFolder, "Config", "Config.xml"));
             Options.LoadDefaultOptions();
+            Options.LanguageFile = "Lang-EN.xml";
             LanguageSettings.LoadActivationStrings();
         }
 
@@ -25,6 +26,16 @@ namespace Tests
         {
             File.WriteAllText(TrialFile, string.Format("<Trip><TrialPeriod>90</TrialPeriod><TrialStartDate>{0}</TrialStartDate><TrialEndDate>{1}</TrialEndDate></Trip>",
                 end.AddDays(-90), end));
+        }
+
+        static void ExpiredCheck()
+        {
+            new TrialAndActivationTests();
+            using (Dialogs dialogs = new Dialogs())
+            {
+                TrialVersion.TrialPeriodCheck();
+                AppDomain.CurrentDomain.SetData("messages", dialogs.Messages.ToArray());
+            }
         }
 
         [Fact]
@@ -49,11 +60,13 @@ namespace Tests
             Assert.Equal(10, TrialVersion.TrialPeriodLeft);
 
             WriteTrial(DateTime.Now.AddHours(-1));
-            using (Dialogs dialogs = new Dialogs())
-            {
-                TrialVersion.TrialPeriodCheck();
-                Assert.Equal(new[] { "The 90-day period of solteNor has expired." }, dialogs.Messages.ToArray());
-            }
+            // The expiry notice ends with Application.Exit, which ends the program's message loops:
+            // this check runs in a domain of its own.
+            AppDomain program = AppDomain.CreateDomain("expired", null, new AppDomainSetup { ApplicationBase = ProgramFolder });
+            program.DoCallBack(ExpiredCheck);
+            string[] messages = (string[])program.GetData("messages");
+            AppDomain.Unload(program);
+            Assert.Equal(new[] { "The 90-day period of solteNor has expired." }, messages);
             Assert.True(TrialVersion.CheckIfExpired());
             File.Delete(TrialFile);
         }
