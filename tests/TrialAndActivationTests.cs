@@ -17,8 +17,8 @@ namespace Tests
         {
             Directory.CreateDirectory(@"\Windows");
             Settings.LoadSettings(Path.Combine(ProgramFolder, "Config", "Config.xml"));
+            Options.LoadOptionsFile(Path.Combine(ProgramFolder, "missing.xml"));
             Options.LoadDefaultOptions();
-            Options.LanguageFile = "Lang-EN.xml";
             LanguageSettings.LoadActivationStrings();
         }
 
