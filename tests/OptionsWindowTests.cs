@@ -37,7 +37,7 @@ namespace Tests
             return (T)Dialogs.Field(form, name);
         }
 
-        static string OptionsXml(string element)
+        internal static string OptionsXml(string element)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(ProgramFolder, "Config", "Options.xml"));

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml;
 using Trip;
 using Trip.Language;
 using Xunit;
@@ -33,12 +32,8 @@ namespace Tests
                 Application.DoEvents();
             }
 
-            XmlDocument doc = new XmlDocument();
-            doc.Load(OptionsFile);
-            Assert.Equal("Deutsch", doc.SelectSingleNode("/Options/Language").InnerText);
-            Assert.Equal("Lang-DE.xml", doc.SelectSingleNode("/Options/LanguageFile").InnerText);
-            Assert.Equal("Purpose-DE.xml", doc.SelectSingleNode("/Options/PurposeFile").InnerText);
-            Assert.Equal("True", doc.SelectSingleNode("/Options/UseMetricSystem").InnerText);
+            Assert.Equal(new[] { "Deutsch", "Lang-DE.xml", "Purpose-DE.xml", "True" }, new[] { OptionsWindowTests.OptionsXml("Language"),
+                OptionsWindowTests.OptionsXml("LanguageFile"), OptionsWindowTests.OptionsXml("PurposeFile"), OptionsWindowTests.OptionsXml("UseMetricSystem") });
             Assert.Equal("Von", ((Label)Dialogs.Field(main, "lblFrom")).Text);
             Assert.Equal("Kundenbesuch", ((ComboBox)Dialogs.Field(main, "cbPurpose")).Items[0]);
             main.Dispose();
