@@ -23,7 +23,8 @@ namespace Detect
         public static void Main(string[] args)
         {
             string folder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            Settings.LoadSettings(Path.Combine(Path.Combine(folder, "Config"), "Config.xml"));
+            string config = Path.Combine(folder, "Config");
+            Settings.LoadSettings(Path.Combine(config, "Config.xml"));
             string key = Settings.AssemblyName == "solteNor" ? @"SOFTWARE\lorlaTix.com\Navigators" : @"SOFTWARE\Vallanix\Navigators";
 
             string defaultNavigator = null;
@@ -52,7 +53,7 @@ namespace Detect
                 }
             }
 
-            XmlTextWriter writer = new XmlTextWriter(Path.Combine(Path.Combine(folder, "Config"), "Navigators.xml"), Encoding.UTF8);
+            XmlTextWriter writer = new XmlTextWriter(Path.Combine(config, "Navigators.xml"), Encoding.UTF8);
             writer.Formatting = Formatting.Indented;
             writer.WriteStartDocument();
             writer.WriteStartElement("navigators");

@@ -58,33 +58,38 @@ namespace NavigatorDll
 
         public void FlashMessage(string text, int delay, Sender sender)
         {
-            carPC.Execute(new Command(sender, Function.FlashMessage, new Data(text, delay), null));
+            Send(sender, Function.FlashMessage, new Data(text, delay));
         }
 
         public RouteInfo GetRouteSummary(Sender sender)
         {
-            return carPC.Execute(new Command(sender, Function.GetRouteSummary, new Data(), null)).Data.RouteInfo;
+            return Send(sender, Function.GetRouteSummary, new Data()).Data.RouteInfo;
         }
 
         public void StartGPSLogging(Sender sender)
         {
-            logging = carPC.Execute(new Command(sender, Function.StartGPSLogging, new Data(), null)).Data.Text == bool.TrueString;
+            logging = Send(sender, Function.StartGPSLogging, new Data()).Data.Text == bool.TrueString;
         }
 
         public void StopGPSLogging(Sender sender)
         {
-            carPC.Execute(new Command(sender, Function.StopGPSLogging, new Data(), null));
+            Send(sender, Function.StopGPSLogging, new Data());
             logging = false;
         }
 
         public Address GetAddressFromCurrentPosition(Sender sender)
         {
-            return carPC.Execute(new Command(sender, Function.GetAddressFromCurrentPosition, new Data(), null)).Data.Address;
+            return Send(sender, Function.GetAddressFromCurrentPosition, new Data()).Data.Address;
         }
 
         public double GetLoggedDistance(Sender sender)
         {
-            return carPC.Execute(new Command(sender, Function.GetLoggedDistance, new Data(), null)).Data.Distance.DistanceInMeters;
+            return Send(sender, Function.GetLoggedDistance, new Data()).Data.Distance.DistanceInMeters;
+        }
+
+        private Response Send(Sender sender, Function function, Data data)
+        {
+            return carPC.Execute(new Command(sender, function, data, null));
         }
     }
 
