@@ -48,9 +48,11 @@ namespace Tests
         public void GeneralOptionsAreSavedAndTheMainWindowFollows()
         {
             // As at a start after the install: the brand is known before Options reads its
-            // registry key, and the key holds the default navigator.
+            // registry key, the key holds the default navigator and Detect has written
+            // Config\Navigators.xml.
             Settings.LoadSettings(Path.Combine(ProgramFolder, "Config", "Config.xml"));
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\lorlaTix.com\Navigators").SetValue("Default", "easyNavigator");
+            Detect.Program.Main(new[] { "/noreg" });
             typeof(Options).TypeInitializer.Invoke(null, null);
             frmMainDialog main = MainWindowTests.Open();
             UseOptions(main, options =>
@@ -69,6 +71,17 @@ namespace Tests
             Assert.True(Control<TextBox>(main, "tbEndKm").Visible);
             Assert.True(Control<ImageButton>(main, "ibtnStartLogging").Visible);
             Assert.False(Control<ImageButton>(main, "ibtnGetRoute").Visible);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void OptionsOpenWithoutNavigatorsFileAndOkKeepsTheMainWindow()
+        {
+            File.Delete(Path.Combine(ProgramFolder, "Config", "Navigators.xml"));
+            frmMainDialog main = MainWindowTests.Open();
+            UseOptions(main, options => { });
+            Assert.False(main.IsDisposed);
+            Assert.Empty(Options.Navigators);
             main.Dispose();
         }
 

@@ -473,8 +473,7 @@ namespace Trip
         #region public static List<string> Navigators { get; }
         /// <summary>
         /// Loaded once from Config\Navigators.xml beside the executable. If the file is missing,
-        /// LoadNavigators returns before assigning the list, so this getter returns null and
-        /// retries on the next read.
+        /// the list is empty.
         /// </summary>
         public static List<string> Navigators
         {
@@ -499,12 +498,12 @@ namespace Trip
         /// </summary>
         public static bool LoadNavigators(string file_name)
         {
+            // The list is replaced before parsing, so a failed reload, a missing file among them,
+            // never keeps the previous entries.
+            _Navigators = new List<string>();
             if (!File.Exists(file_name)) return false;
             XmlTextReader reader = null;
             int index = -1; string name = "";
-            // The list is replaced before parsing, so a failed reload never keeps the previous
-            // entries.
-            _Navigators = new List<string>();
             try
             {
                 reader = new XmlTextReader(file_name);
