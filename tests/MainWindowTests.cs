@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -103,8 +104,28 @@ namespace Tests
                 Assert.Equal(2, dialogs.Messages.Count);
                 Assert.Equal("From Empty field(s)!", dialogs.Messages[0]);
                 Assert.Contains("Some fields contain unusual characters", dialogs.Messages[1]);
+
+                // No purpose selected: the trip is saved with an empty purpose.
+                Set(main, "tbFrom", "Oslo");
+                ((ComboBox)Dialogs.Field(main, "cbPurpose")).SelectedIndex = -1;
+                Assert.Contains("<Purpose />", SaveTrip(main, dialogs));
             }
             main.Dispose();
+        }
+
+        [Fact]
+        public void ImageButtonDrawsItsHeaderAtTheTop()
+        {
+            using (Form form = new Form { BackColor = Color.White })
+            using (Bitmap bitmap = new Bitmap(80, 80))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                ImageButton button = new ImageButton { Parent = form, Size = new Size(80, 80), ForeColor = Color.Black, HeaderText = "Header" };
+                Dialogs.Call(button, "OnPaint", new PaintEventArgs(graphics, new Rectangle(0, 0, 80, 80)));
+                Predicate<int> textInRow = y => Enumerable.Range(0, 80).Any(x => bitmap.GetPixel(x, y).R < 128);
+                Assert.Contains(Enumerable.Range(0, 20), textInRow);
+                Assert.DoesNotContain(Enumerable.Range(40, 40), textInRow);
+            }
         }
 
         [Fact]

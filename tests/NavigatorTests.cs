@@ -62,6 +62,15 @@ namespace Tests
             Assert.Equal("Karl Johans gate 1, Oslo ", Text(main, "tbFrom"));
 
             State(Fix("59.9111", "10.7528", "Karl Johans gate", "Oslo") + Fix("60.0111", "10.7528", "Sognsveien", "Oslo") + Fix("60.1111", "10.7528", "Hakadal", "Nittedal"));
+            Options.UseMetricSystem = false;
+            Dialogs.Call(main, "UpdateGpsTrackedDistance", null, EventArgs.Empty);
+            Assert.Equal("13.8", Text(main, "tbKm"));
+            Options.UseStartStopKm = true;
+            MainWindowTests.Set(main, "tbKm", "100");
+            Dialogs.Call(main, "UpdateGpsTrackedDistance", null, EventArgs.Empty);
+            Assert.Equal("113.8", Text(main, "tbEndKm"));
+            Options.UseStartStopKm = false;
+            Options.UseMetricSystem = true;
             Dialogs.Call(main, "UpdateGpsTrackedDistance", null, EventArgs.Empty);
             Assert.Equal("22.2", Text(main, "tbKm"));
 

@@ -46,10 +46,16 @@ namespace Tests
         }
 
         [Fact]
-        public void RoutesLoadFailsOnBrokenFile()
+        public void RoutesFailuresReturnFalseAndLeaveTheFileFreeForTheNextSave()
         {
             File.WriteAllText(Routes.XmlRoutesFile, "<Routes><RouteItem><StartMeters>x</StartMeters></RouteItem></Routes>");
             Assert.False(Routes.LoadRoutes());
+            Routes.RoutesList.Add(new RouteItem { From = "A", To = "B" });
+            Assert.False(Routes.SaveRoute());
+            Routes.RoutesList[0].Via = "";
+            Assert.True(Routes.SaveRoute());
+            Assert.True(Routes.LoadRoutes());
+            Assert.Equal("A", Assert.Single(Routes.RoutesList).From);
             File.Delete(Routes.XmlRoutesFile);
         }
 
@@ -79,6 +85,8 @@ namespace Tests
 
             File.WriteAllText(file, "<Options><UseMetricSystem>maybe</UseMetricSystem></Options>");
             Assert.False(Options.LoadOptionsFile(file));
+            Options.UseMetricSystem = true;
+            Assert.Contains("<UseMetricSystem>True</UseMetricSystem>", File.ReadAllText(file));
         }
 
         [Fact]
@@ -98,9 +106,23 @@ namespace Tests
             Assert.Equal(new[] { "Client", "Office" }, PurposeHandler.PurposeList.ConvertAll(p => p.Text).ToArray());
             Assert.Equal(new[] { 0, 1 }, PurposeHandler.PurposeList.ConvertAll(p => p.Position).ToArray());
             Assert.Equal(1, PurposeHandler.GetLastUsedPurpose());
+            Assert.True(PurposeHandler.SavePurposes(PurposeHandler.PurposeList));
+            Assert.True(PurposeHandler.LoadPurposes(file));
+            Assert.Equal(2, PurposeHandler.PurposeList.Count);
 
             File.WriteAllText(file, "<Purposes><PurposeItem><Text>A</Text><Position>0</Position></PurposeItem></Purposes>");
             Assert.False(PurposeHandler.SaveLastUsedPurpose(0));
+            File.WriteAllText(file, "<Purposes><PurposeItem>");
+            Assert.False(PurposeHandler.LoadPurposes(file));
+            Assert.True(PurposeHandler.SavePurposes(new System.Collections.Generic.List<PurposeItem> { new PurposeItem { Text = "Office" } }));
+
+            // A bare file name is the working directory's file.
+            File.Delete("Purpose.xml");
+            Assert.True(PurposeHandler.LoadPurposes("Purpose.xml"));
+            File.Delete("Purpose.xml");
+            Assert.True(PurposeHandler.SavePurposes(new System.Collections.Generic.List<PurposeItem> { new PurposeItem { Text = "Client" } }));
+            Assert.True(PurposeHandler.LoadPurposes("Purpose.xml"));
+            Assert.Equal("Client", Assert.Single(PurposeHandler.PurposeList).Text);
         }
 
         [Fact]

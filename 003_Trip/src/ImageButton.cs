@@ -157,6 +157,7 @@ namespace Trip
             }
             
             g.FillRectangle(brush, this.ClientRectangle);
+            brush.Dispose();
 
             Rectangle rect;
 
@@ -200,39 +201,44 @@ namespace Trip
                 r.Width -= 1;
                 r.Height -= 1;
                 if (_drawBorder == true)
-                    g.DrawRectangle(new Pen(_borderColor), r);
+                    using (Pen pen = new Pen(_borderColor))
+                        g.DrawRectangle(pen, r);
             }
 
             if(Text != null && Text.Length > 0)
             {
                 SizeF txtsize = e.Graphics.MeasureString(Text,Font);
-                g.DrawString(Text,
-                    this.Font,
-                    new SolidBrush(this.ForeColor), (this.ClientSize.Width - txtsize.Width) / 2, (this.ClientSize.Height - txtsize.Height) / 2);
+                using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                    g.DrawString(Text,
+                        this.Font,
+                        textBrush, (this.ClientSize.Width - txtsize.Width) / 2, (this.ClientSize.Height - txtsize.Height) / 2);
 
             }
 
 			if (HeaderText != null && HeaderText.Length > 0)
 			{
 				SizeF txtsize = e.Graphics.MeasureString(HeaderText, Font);
-				g.DrawString(HeaderText,
-					this.Font,
-					new SolidBrush(this.ForeColor), (this.ClientSize.Width - txtsize.Width) / 2, (this.ClientSize.Height - txtsize.Height));
+				using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+					g.DrawString(HeaderText,
+						this.Font,
+						textBrush, (this.ClientSize.Width - txtsize.Width) / 2, 0);
 
 			}
 
 			if (FooterText != null && FooterText.Length > 0)
             {
                 SizeF txtsize = e.Graphics.MeasureString(FooterText, Font);
-                g.DrawString(FooterText,
-                    this.Font,
-                    new SolidBrush(this.ForeColor), (this.ClientSize.Width - txtsize.Width) / 2, (this.ClientSize.Height - txtsize.Height) - _footerTextBottomOffset);
+                using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                    g.DrawString(FooterText,
+                        this.Font,
+                        textBrush, (this.ClientSize.Width - txtsize.Width) / 2, (this.ClientSize.Height - txtsize.Height) - _footerTextBottomOffset);
 
             }
 
             // Everything is composed offscreen first and copied in one step, which avoids flicker
             // between the fill and the image.
             e.Graphics.DrawImage(m_bmpOffscreen, 0, 0); 
+            g.Dispose();
 
             base.OnPaint(e);
 
@@ -264,9 +270,10 @@ namespace Trip
 
         private Color BackgroundImageColor(Image image)
         {
-            // Copies the image to read its top-left pixel; this runs on every paint.
-            Bitmap map = new Bitmap(image);
-            return map.GetPixel(0, 0);
+            // Copies the image to read its top-left pixel; this runs on every paint, and the copy
+            // is disposed at once.
+            using (Bitmap map = new Bitmap(image))
+                return map.GetPixel(0, 0);
         }
     }
 }

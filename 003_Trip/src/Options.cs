@@ -584,11 +584,12 @@ namespace Trip
             }
             else
             {
+                XmlTextReader xmlreader = null;
                 try
                 {
                     string nodeName = string.Empty; string nodeValue = string.Empty;
-                    // This reader is closed only on the success path.
-                    XmlTextReader xmlreader = new XmlTextReader(XML_OPTIONS_FILE);
+                    // The finally block below closes this reader on the error paths too.
+                    xmlreader = new XmlTextReader(XML_OPTIONS_FILE);
                     xmlreader.XmlResolver = null;
                     xmlreader.Normalization = true;
                     while (xmlreader.Read())
@@ -660,6 +661,7 @@ namespace Trip
                     Error.WriteErrorToLog(Settings.AssemblyName, string.Format("Error at loading Options.xml: {0}", exp.Message));
                     return false;
                 }
+                finally { if (xmlreader != null) xmlreader.Close(); }
             }
         }
         #endregion

@@ -31,8 +31,8 @@ namespace Trip
                 try
                 {
                     // This creates "Purpose.xml" in the working directory regardless of the path
-                    // passed in, and the returned writer is left open.
-                    File.CreateText("Purpose.xml");
+                    // passed in; the returned writer is closed at once so it holds no file open.
+                    File.CreateText("Purpose.xml").Close();
                     // Writes an empty Purposes root so the reader below finds a well-formed
                     // document.
                     XmlTextWriter oTextWriter = new XmlTextWriter(XML_PURPOSE_FILE, System.Text.Encoding.UTF8);
@@ -49,6 +49,7 @@ namespace Trip
                 }
             }
 
+            XmlTextReader oTextReader = null;
             try
             {
                 // The list is replaced on each load; a failed load leaves a partial list.
@@ -57,7 +58,7 @@ namespace Trip
                 char[] charsToTrim = { '\r', '\n', '\t' };
 
 
-                XmlTextReader oTextReader = new XmlTextReader(PurposeHandler.XML_PURPOSE_FILE);
+                oTextReader = new XmlTextReader(PurposeHandler.XML_PURPOSE_FILE);
                 oTextReader.XmlResolver = null;
 
                 //If the Reader doesn't appreciate that the XML is indented it will
@@ -107,6 +108,7 @@ namespace Trip
                 String s = e.Message;
                 return false;
             }
+            finally { if (oTextReader != null) oTextReader.Close(); }
         }
 
         /// <summary>
@@ -120,11 +122,12 @@ namespace Trip
                 return -1;
             }
 
+            XmlTextReader oTextReader = null;
             try
             {
                 string currElement = string.Empty, currText = string.Empty;
 
-                XmlTextReader oTextReader = new XmlTextReader(PurposeHandler.XML_PURPOSE_FILE);
+                oTextReader = new XmlTextReader(PurposeHandler.XML_PURPOSE_FILE);
                 oTextReader.XmlResolver = null;
 
                 //If the Reader doesn't appreciate that the XML is indented it will
@@ -155,6 +158,7 @@ namespace Trip
             {
                 PurposeItem.LastUsedPosition = -1;
             }
+            finally { if (oTextReader != null) oTextReader.Close(); }
             return PurposeItem.LastUsedPosition;
         }
 
@@ -169,7 +173,7 @@ namespace Trip
             {
                 try
                 {
-                    File.CreateText("Purpose.xml");
+                    File.CreateText("Purpose.xml").Close();
                     XmlTextWriter oTextWriter = new XmlTextWriter(XML_PURPOSE_FILE, System.Text.Encoding.UTF8);
                     oTextWriter.Formatting = Formatting.None;
                     oTextWriter.WriteStartDocument();
@@ -184,8 +188,8 @@ namespace Trip
             }
 
             // The in-memory list is replaced before writing, so it holds the new entries even if
-            // the file write fails.
-            PurposeHandler.PurposeList.Clear();
+            // the file write fails. A new list is made, so the handler's own list can be passed in.
+            PurposeHandler._PurposeList = new List<PurposeItem>();
 
             foreach (PurposeItem pi in newPurposeList)
             {

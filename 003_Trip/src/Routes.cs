@@ -183,6 +183,7 @@ namespace Trip
                 }
             }
 
+            XmlTextReader routesXmlReader = null;
             try
             {
                 int RoutesCount = 0;
@@ -193,7 +194,7 @@ namespace Trip
                 string strNodeName = String.Empty;
                 string strNodeValue = String.Empty;
 
-                XmlTextReader routesXmlReader = new XmlTextReader(XML_ROUTES_FILE);
+                routesXmlReader = new XmlTextReader(XML_ROUTES_FILE);
                 routesXmlReader.XmlResolver = null;
                 routesXmlReader.Normalization = true;
 
@@ -298,6 +299,11 @@ namespace Trip
 
                 return false;
             }
+            finally
+            {
+                if (routesXmlReader != null)
+                    routesXmlReader.Close();
+            }
 
             return true;
         }
@@ -308,11 +314,12 @@ namespace Trip
         /// </summary>
         public static bool SaveRoute()
         {
+            XmlTextWriter routesXmlWriter = null;
             if (System.IO.File.Exists(XML_ROUTES_FILE) == false)
             {
                 try
                 {
-                    XmlTextWriter routesXmlWriter = new XmlTextWriter(new FileStream(XML_ROUTES_FILE, System.IO.FileMode.CreateNew), Encoding.UTF8);
+                    routesXmlWriter = new XmlTextWriter(new FileStream(XML_ROUTES_FILE, System.IO.FileMode.CreateNew), Encoding.UTF8);
 
                     routesXmlWriter.Formatting = Formatting.Indented;
                     routesXmlWriter.WriteStartDocument();
@@ -340,7 +347,7 @@ namespace Trip
                 int RoutesCount = 0;
 
                 // This constructor overwrites the existing file rather than appending to it.
-                XmlTextWriter routesXmlWriter = new XmlTextWriter(XML_ROUTES_FILE, Encoding.UTF8);
+                routesXmlWriter = new XmlTextWriter(XML_ROUTES_FILE, Encoding.UTF8);
                 
                 routesXmlWriter.Formatting = Formatting.Indented;
                 routesXmlWriter.WriteStartDocument();
@@ -400,6 +407,12 @@ namespace Trip
                 string message = ex.Message;
 
                 return false;
+            }
+            finally
+            {
+                // A failed write still closes the file, with the items written so far.
+                if (routesXmlWriter != null)
+                    routesXmlWriter.Close();
             }
 
             return true;

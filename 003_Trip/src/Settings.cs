@@ -59,10 +59,11 @@ namespace Trip
         {
             if (File.Exists(file))
             {
+                XmlTextReader reader = null;
                 try
                 {
                     string currentAssembly = string.Empty;
-                    XmlTextReader reader = new XmlTextReader(file);
+                    reader = new XmlTextReader(file);
                     // With no resolver, external DTDs and entities are not fetched while the file
                     // is read.
                     reader.XmlResolver = null;
@@ -112,14 +113,15 @@ namespace Trip
                 catch (Exception)
                 {
                 }
+                finally { if (reader != null) reader.Close(); }
 
             }
 
             return false;
         }
         /// <summary>
-        /// Deletes any existing file first, so a failed write leaves no settings file and the
-        /// method returns false. Only AssemblyName and AssemblyImages are written, so the other
+        /// Deletes any existing file first; a failed write returns false, even when it leaves a
+        /// partial file. Only AssemblyName and AssemblyImages are written, so the other
         /// three settings are not kept by a save and reload.
         /// </summary>
         public static bool SaveSettings(string file)
@@ -144,16 +146,18 @@ namespace Trip
             }
             catch (XmlException)
             {
+                return false;
             }
             catch (IOException)
             {
+                return false;
             }
             catch (Exception)
             {
+                return false;
             }
 
-            // Success is judged only by whether the file exists afterwards. A write that fails
-            // after the file was created still returns true.
+            // A write that fails after the file was created returns false above.
             if (!File.Exists(file))
                 return false;
 

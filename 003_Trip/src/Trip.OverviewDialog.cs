@@ -38,9 +38,8 @@ namespace Trip
 			int w = Screen.PrimaryScreen.Bounds.Width;
 			int h = Screen.PrimaryScreen.Bounds.Height;
 
-			// Only the portrait designer method creates and adds the title label and OK button to
-			// Controls. Landscape and square create them but never add them, so they stay off the
-			// form until this happens.
+			// Landscape and square add the title label and OK button hidden, so turning the device
+			// to portrait can show them.
 			if (h > w)
 			{
 				InitializeComponent();
@@ -136,8 +135,6 @@ namespace Trip
 			cbOverviewOk.Location = new Point(73, 260);
 			cbOverviewOk.Size = new Size(95, 23);
 
-			// In a form built as landscape or square, these controls were never added to Controls,
-			// so making them visible does not bring them onto the screen.
 			lblOverviewTitle.Visible = true;
 			cbOverviewOk.Visible = true;
 		}
@@ -340,6 +337,10 @@ namespace Trip
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(320, 214);
 			this.Controls.Add(this.lvOverview);
+			this.lblOverviewTitle.Visible = false;
+			this.Controls.Add(this.lblOverviewTitle);
+			this.cbOverviewOk.Visible = false;
+			this.Controls.Add(this.cbOverviewOk);
 			this.Name = "frmOverviewDialog";
 			this.Text = "Overview";
 			this.ResumeLayout(false);
@@ -428,6 +429,10 @@ namespace Trip
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(240, 214);
 			this.Controls.Add(this.lvOverview);
+			this.lblOverviewTitle.Visible = false;
+			this.Controls.Add(this.lblOverviewTitle);
+			this.cbOverviewOk.Visible = false;
+			this.Controls.Add(this.cbOverviewOk);
 			this.Name = "frmOverviewDialog";
 			this.Text = "Overview";
 			this.ResumeLayout(false);

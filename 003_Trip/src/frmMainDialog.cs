@@ -2359,8 +2359,9 @@ namespace Trip
 			Trip.From = tbFrom.Text.TrimStart(chars);
 			Trip.To = tbTo.Text.TrimStart(chars);
 			Trip.Via = string.Empty;
-			// Requires a selected purpose. With none selected, SelectedItem is null.
-			Trip.Purpose = cbPurpose.SelectedItem.ToString();
+			// With no purpose selected, SelectedItem is null and the trip is saved with an empty
+			// purpose.
+			Trip.Purpose = Convert.ToString(cbPurpose.SelectedItem);
 			if (rbWork.Checked==true) //Work
 			{
 				Trip.Type = MainDialogStrings.WorkCheckBox;
@@ -2830,21 +2831,22 @@ namespace Trip
 
 		/// <summary>
 		/// Logged meters become km rounded to 0.1. Example: 12345 m gives 12.3. With start/stop km,
-		/// the start reading is added, e.g. 100.5 + 12.3 = 112.8 in the end field. The value is
-		/// always km, even when miles are selected.
+		/// the start reading is added, e.g. 100.5 + 12.3 = 112.8 in the end field. With miles
+		/// selected, the meters become miles instead, as the readings are in miles.
 		/// </summary>
 		private void UpdateGpsTrackedDistance(object sender, EventArgs e)
 		{
+			decimal UnitMeters = Options.UseMetricSystem ? KM_TO_METERS : (decimal)METERS_TO_MILES;
 			if (Options.UseStartStopKm)
 			{
 				decimal Currentkm = decimal.Parse(tbKm.Text);
-				decimal Distancekm = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / KM_TO_METERS, 1) + Currentkm;
+				decimal Distancekm = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1) + Currentkm;
 				tbEndKm.Text = Distancekm.ToString();
 				tbEndKm.Update();
 			}
 			else
 			{
-				tbKm.Text = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / KM_TO_METERS, 1).ToString();
+				tbKm.Text = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1).ToString();
 				tbKm.Update();
 			}
 		}

@@ -113,8 +113,10 @@ namespace Trip
                 Assembly myAssembly = Assembly.Load(Settings.AssemblyName);
 
                 // The background bitmap is loaded again from the resource stream on every paint
-                // and is never disposed.
-                e.Graphics.DrawImage(new Bitmap(myAssembly.GetManifestResourceStream(Settings.AssemblyImages + "no_signal.jpg")), 0, 0);
+                // and disposed, with its stream, once drawn.
+                using (System.IO.Stream stream = myAssembly.GetManifestResourceStream(Settings.AssemblyImages + "no_signal.jpg"))
+                using (Bitmap background = new Bitmap(stream))
+                    e.Graphics.DrawImage(background, 0, 0);
             }
             catch (Exception)
             {
@@ -242,9 +244,9 @@ namespace Trip
                         _bGoodSignal = true;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // do nothing
+                    Trip.Error.WriteErrorToLog(Settings.AssemblyName, string.Format("Error getting the current address in frmNoSignal(): {0}", ex.Message));
                 }
             }
 

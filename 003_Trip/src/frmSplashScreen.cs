@@ -23,6 +23,7 @@ namespace Trip
 
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing && bmpSplashScreen != null) bmpSplashScreen.Dispose();
 			base.Dispose( disposing );
 		}
 
@@ -51,6 +52,8 @@ namespace Trip
             {
                 // read full path where current assembly is (.exe) file is placed
                 string currentPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                // Each paint loads the image again, so the one from the last paint is freed first.
+                if (bmpSplashScreen != null) bmpSplashScreen.Dispose();
                 if (Screen.PrimaryScreen.Bounds.Height == Screen.PrimaryScreen.Bounds.Width)
                 {
                     //Device has a square screen - load square size splash screen 

@@ -56,7 +56,11 @@ namespace Trip.Win32
         #endregion
         #endregion
 
-
+        /// <summary>
+        /// The message window that swallows the blocked buttons' hot keys; held here so it is not
+        /// collected while they are blocked.
+        /// </summary>
+        private static InputMessageWindow hotKeyWindow;
 
         /// <summary>
         /// Blocks buttons 1 to 5 by registering each as a hot key on a message window that swallows
@@ -68,21 +72,22 @@ namespace Trip.Win32
             // The shell already owns these keys; RegisterHotKey fails unless the existing
             // registration is dropped first.
             Input.UnregisterFunc1(Input.MOD_WIN, (int)HardwareKeys.kHardwareKey1);
-            // A new message window is created per key; each must stay alive for its hot key to
-            // keep being swallowed.
-            Input.RegisterHotKey(new Input.InputMessageWindow().Hwnd, (int)HardwareKeys.kHardwareKey1, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey1);
+            // One message window takes all five hot keys; it must stay alive for them to keep
+            // being swallowed.
+            hotKeyWindow = new Input.InputMessageWindow();
+            Input.RegisterHotKey(hotKeyWindow.Hwnd, (int)HardwareKeys.kHardwareKey1, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey1);
             
             Input.UnregisterFunc1(Input.MOD_WIN, (int)HardwareKeys.kHardwareKey2);
-            Input.RegisterHotKey(new Input.InputMessageWindow().Hwnd, (int)HardwareKeys.kHardwareKey2, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey2);
+            Input.RegisterHotKey(hotKeyWindow.Hwnd, (int)HardwareKeys.kHardwareKey2, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey2);
             
             Input.UnregisterFunc1(Input.MOD_WIN, (int)HardwareKeys.kHardwareKey3);
-            Input.RegisterHotKey(new Input.InputMessageWindow().Hwnd, (int)HardwareKeys.kHardwareKey3, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey3);
+            Input.RegisterHotKey(hotKeyWindow.Hwnd, (int)HardwareKeys.kHardwareKey3, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey3);
             
             Input.UnregisterFunc1(Input.MOD_WIN, (int)HardwareKeys.kHardwareKey4);
-            Input.RegisterHotKey(new Input.InputMessageWindow().Hwnd, (int)HardwareKeys.kHardwareKey4, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey4);
+            Input.RegisterHotKey(hotKeyWindow.Hwnd, (int)HardwareKeys.kHardwareKey4, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey4);
             
             Input.UnregisterFunc1(Input.MOD_WIN, (int)HardwareKeys.kHardwareKey5);
-            Input.RegisterHotKey(new Input.InputMessageWindow().Hwnd, (int)HardwareKeys.kHardwareKey5, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey5);
+            Input.RegisterHotKey(hotKeyWindow.Hwnd, (int)HardwareKeys.kHardwareKey5, Input.MOD_WIN, (uint)HardwareKeys.kHardwareKey5);
         }
 
         /// <summary>
