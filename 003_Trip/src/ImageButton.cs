@@ -119,9 +119,10 @@ namespace Trip
                 ystart = (this.Height - image.Height) / 2;
             }
 
-            //do some image drawing
-            if (m_bmpOffscreen == null)
+            //do some image drawing; a resized control gets an offscreen bitmap of its new size
+            if (m_bmpOffscreen == null || m_bmpOffscreen.Size != this.ClientSize)
             {
+                if (m_bmpOffscreen != null) m_bmpOffscreen.Dispose();
                 m_bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             }
             Graphics g = Graphics.FromImage(m_bmpOffscreen);
