@@ -33,7 +33,6 @@ namespace Trip
                 using (StreamWriter sw = new StreamWriter(strErrorFile, true, Encoding.UTF8))
 				{
 					sw.WriteLine(string.Format("{0}:  {1} due to a call by {2}", DateTime.Now, error, sender));
-					sw.Close();
 				}
 			}
             catch (Exception)

@@ -588,7 +588,7 @@ namespace Trip
                 try
                 {
                     string nodeName = string.Empty; string nodeValue = string.Empty;
-                    // The finally block below closes this reader on the error paths too.
+                    // The finally block below closes this reader, on every path.
                     xmlreader = new XmlTextReader(XML_OPTIONS_FILE);
                     xmlreader.XmlResolver = null;
                     xmlreader.Normalization = true;
@@ -648,7 +648,6 @@ namespace Trip
                             }
                         }
                     }
-                    xmlreader.Close();
                     return true;
                 }
                 catch (XmlException exp)

@@ -100,7 +100,6 @@ namespace Trip
                         }
                     }
                 }
-                oTextReader.Close();
                 return true;
             }
             catch (XmlException e)
@@ -152,7 +151,6 @@ namespace Trip
                         }
                     }
                 }
-                oTextReader.Close();
             }
             catch
             {

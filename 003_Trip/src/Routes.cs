@@ -278,8 +278,6 @@ namespace Trip
                         }
                     }
                 }
-
-                routesXmlReader.Close();
             }
             catch (System.IO.IOException ex)
             {

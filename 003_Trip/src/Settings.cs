@@ -100,7 +100,6 @@ namespace Trip
                             }
                         }
                     }
-                    reader.Close();
 
                     return true;
                 }
