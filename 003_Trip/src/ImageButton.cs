@@ -259,6 +259,7 @@ namespace Trip
             // Pressed state lasts only until the mouse is released; each change repaints.
             this.bPushed = true;
             this.Invalidate();
+            base.OnMouseDown(e);
            
         }
 
@@ -266,6 +267,7 @@ namespace Trip
         {
             this.bPushed = false;
             this.Invalidate();
+            base.OnMouseUp(e);
             
         }
 

@@ -332,7 +332,9 @@ namespace Trip
                 {
                     string message = ex.Message;
 
-                    // if the file was truncated we delete it
+                    // if the file was truncated we close and delete it
+                    if (routesXmlWriter != null)
+                        routesXmlWriter.Close();
                     if (System.IO.File.Exists(XML_ROUTES_FILE))
                         System.IO.File.Delete(XML_ROUTES_FILE);
 

@@ -128,9 +128,10 @@ namespace Trip
             if (File.Exists(file))
                 File.Delete(file);
 
+            XmlTextWriter writer = null;
             try
             {
-                XmlTextWriter writer = new XmlTextWriter(file, System.Text.Encoding.UTF8);
+                writer = new XmlTextWriter(file, System.Text.Encoding.UTF8);
                 writer.Formatting = Formatting.Indented;
                 writer.WriteStartDocument();
                 
@@ -155,6 +156,7 @@ namespace Trip
             {
                 return false;
             }
+            finally { if (writer != null) writer.Close(); }
 
             // A write that fails after the file was created returns false above.
             if (!File.Exists(file))

@@ -658,10 +658,13 @@ namespace Vallanix.WindowsMobile.Forms
             if (header != null)
             {
                 Font regularFont = new Font(FontFamily.GenericSansSerif, 16, FontStyle.Bold);
-                e.Graphics.DrawString(header, regularFont, new SolidBrush(SystemColors.Highlight), (hiDpi ? 16 : 8), 8);
+                SolidBrush brush = new SolidBrush(SystemColors.Highlight);
+                e.Graphics.DrawString(header, regularFont, brush, (hiDpi ? 16 : 8), 8);
                 Pen pen = new Pen(Color.Black);
                 e.Graphics.DrawLine(pen, 0, (hiDpi ? 72 : 42), this.Width, (hiDpi ? 72 : 42));
                 regularFont.Dispose();
+                brush.Dispose();
+                pen.Dispose();
             }
 
             if (message != null)
@@ -673,9 +676,9 @@ namespace Vallanix.WindowsMobile.Forms
                 if (deviceSize.Height == Screen.PrimaryScreen.Bounds.Width)
                     e.Graphics.DrawString(message, this.Font, f, this.bodyRect);
                 else // Normal
-                    e.Graphics.DrawString(message,
-                        new Font(this.Font.Name, this.Font.Size + 2, FontStyle.Regular),
-                        f, this.bodyRect);
+                    using (Font largerFont = new Font(this.Font.Name, this.Font.Size + 2, FontStyle.Regular))
+                        e.Graphics.DrawString(message, largerFont, f, this.bodyRect);
+                f.Dispose();
             }
 
             // The taskbar and Start icon are hidden again on every paint, which keeps the dialog

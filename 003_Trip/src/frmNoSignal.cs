@@ -86,6 +86,13 @@ namespace Trip
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                if (bmpRetry != null) bmpRetry.Dispose();
+                if (bmpCancel != null) bmpCancel.Dispose();
+                if (ibtnRetry != null) ibtnRetry.Font.Dispose();
+                if (ibtnCancel != null) ibtnCancel.Font.Dispose();
+            }
             base.Dispose(disposing);
         }
 

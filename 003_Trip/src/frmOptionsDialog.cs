@@ -1904,8 +1904,7 @@ namespace Trip
             // Language
             lblCurrentLanguage.Text = Options.Language;
 
-            // A black background marks the flag of the current language. Only the first three flag
-            // boxes are checked here.
+            // A black background marks the flag of the current language.
             if (Options.Language == pbLang0.Tag.ToString())
             {
                 pbLang0.BackColor = System.Drawing.Color.Black;
@@ -1917,6 +1916,10 @@ namespace Trip
             else if (Options.Language == pbLang2.Tag.ToString())
             {
                 pbLang2.BackColor = System.Drawing.Color.Black;
+            }
+            else if (Options.Language == pbLang3.Tag.ToString())
+            {
+                pbLang3.BackColor = System.Drawing.Color.Black;
             }
 
 
@@ -2342,7 +2345,8 @@ namespace Trip
             // update or new
             if (lbPurposes.SelectedIndex == -1)
             {
-                // No purpose is selected, new purpose
+                // No purpose is selected, new purpose: the typed text is added, then the list saved
+                cbAddPurpose_Click(sender, e);
                 SavePurposes();
             }
             // update
