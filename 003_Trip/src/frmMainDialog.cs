@@ -59,7 +59,7 @@ namespace Trip
 		private ImageButton ibtnOptions;
 		private ImageButton ibtnSip;
 
-		private INavigator INavigator;
+		private INavigator navigator;
 		private RouteInfo routeInfo;
 		private frmNoSignal noSignal;
 		private string XML_FILE_PATH;
@@ -812,15 +812,15 @@ namespace Trip
 
 			LoadPurposes();
 
-			LoadSaveRouteButtton();
+			LoadSaveRouteButton();
 
-			LoadOverviewButtton();
+			LoadOverviewButton();
 
 			LoadOptionsButton();
 
 			LoadSipButton();
 
-			// The navigator must be set up before VerifyNavigator, which checks INavigator.
+			// The navigator must be set up before VerifyNavigator, which checks navigator.
 			LoadNavigatorSettings();
 
 			VerifyNavigator();
@@ -914,30 +914,30 @@ namespace Trip
 
 			// If the assembly cannot be loaded, images are left as they are, but positions are
 			// still updated.
-			Assembly thisAssed;
+			Assembly thisAssembly;
 			try
 			{
-				thisAssed = Assembly.Load(Settings.AssemblyName);
+				thisAssembly = Assembly.Load(Settings.AssemblyName);
 			}
 			catch
 			{
-				thisAssed = null;
+				thisAssembly = null;
 			}
 
 			//Resize SaveRoute Button
 			if (this.ibtnSaveRoute!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "save_trip_small.jpg"));						
+							this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "save_trip_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "save_trip.bmp"));
+							this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "save_trip.bmp"));
 						}
 					}
 				catch (Exception)
@@ -952,17 +952,17 @@ namespace Trip
 			//Resize GetRoute Button
 			if (this.ibtnGetRoute!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "load_trip_small.jpg"));						
+							this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "load_trip_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "load_trip.bmp"));
+							this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "load_trip.bmp"));
 						}
 					}
 				catch (Exception)
@@ -977,17 +977,17 @@ namespace Trip
 			//Resize Navigator Button
 			if (this.ibtnNavigator!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to_small.jpg"));						
+							this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to.bmp"));
+							this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to.bmp"));
 						}
 					}
 				catch (Exception)
@@ -1002,17 +1002,17 @@ namespace Trip
 			//Resize Overview Button
 			if (this.ibtnOverview!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "route_view_small.jpg"));						
+							this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "route_view_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "route_view.bmp"));
+							this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "route_view.bmp"));
 						}
 					}
 				catch (Exception)
@@ -1027,17 +1027,17 @@ namespace Trip
 			//Resize StartLogging Button
 			if (this.ibtnStartLogging!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "start_trip_small.jpg"));						
+							this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "start_trip_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "start_trip.bmp"));
+							this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "start_trip.bmp"));
 						}
 					}
 				catch (Exception)
@@ -1054,17 +1054,17 @@ namespace Trip
 			//Resize StopLogging Button
 			if (this.ibtnStopLogging!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "end_trip_small.jpg"));						
+							this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "end_trip_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "end_trip.bmp"));
+							this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "end_trip.bmp"));
 						}
 					}
 				catch (Exception)
@@ -1079,17 +1079,17 @@ namespace Trip
 			//Resize Activate Button
 			if (this.ibtnActivate!=null)
 			{
-				if (thisAssed!=null)
+				if (thisAssembly!=null)
 				{
 					try
 					{
 						if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 						{
-							this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "activate_small.jpg"));						
+							this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "activate_small.jpg"));						
 						}
 						else
 						{
-							this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "activate.jpg"));
+							this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "activate.jpg"));
 						}
 					}
 				catch (Exception)
@@ -1529,7 +1529,7 @@ namespace Trip
 				GenericNavigator.Navigator.Initialize( "TomTom.TTSDK6.Navigator, TomTom, Culture=neutral, PublicKeyToken=null" );
 			}
 
-			this.INavigator = GenericNavigator.Navigator.Instance;
+			this.navigator = GenericNavigator.Navigator.Instance;
 		}
 
 		/// <summary>
@@ -1540,13 +1540,13 @@ namespace Trip
 		private void VerifyNavigator()
 		{
 			int VerificationStatus;
-			VerificationStatus = Options.VerifyNavigator(INavigator);
+			VerificationStatus = Options.VerifyNavigator(navigator);
 
 			if (VerificationStatus==0)
 			{
 				if (ibtnNavigator==null)
 				{
-					LoadNavigatorButtton();
+					LoadNavigatorButton();
 				}
 				if (ibtnGetRoute==null)
 				{
@@ -1558,7 +1558,7 @@ namespace Trip
 				}
 				if (ibtnStopLogging==null)
 				{
-					LoadStopLoggingbutton();
+					LoadStopLoggingButton();
 				}
 
 				if (Options.UseGpsLogging)
@@ -1685,8 +1685,8 @@ namespace Trip
 			this.ibtnOptions = new ImageButton();
 			try
 			{
-				Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
-				this.ibtnOptions.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "options.jpg"));
+				Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
+				this.ibtnOptions.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "options.jpg"));
 			}
 			catch (Exception)
 			{
@@ -1710,14 +1710,14 @@ namespace Trip
 			this.ibtnActivate = new ImageButton();
 			try
 			{
-				Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+				Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 				if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 				{
-					this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "activate_small.jpg"));						
+					this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "activate_small.jpg"));						
 				}
 				else
 				{
-					this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "activate.jpg"));
+					this.ibtnActivate.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "activate.jpg"));
 				}
 			}
 			catch (Exception)
@@ -1737,20 +1737,20 @@ namespace Trip
 			this.Controls.Add(this.ibtnActivate);
 		}
 
-		private void LoadSaveRouteButtton()
+		private void LoadSaveRouteButton()
 		{
 			this.Controls.Remove(lblSaveRouteImage);
 			this.ibtnSaveRoute = new ImageButton();
 			try
 			{
-				Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+				Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 				if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 				{
-					this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "save_trip_small.jpg"));						
+					this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "save_trip_small.jpg"));						
 				}
 				else
 				{
-					this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "save_trip.bmp"));
+					this.ibtnSaveRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "save_trip.bmp"));
 				}
 			}
 			catch (Exception)
@@ -1779,14 +1779,14 @@ namespace Trip
 				this.ibtnGetRoute = new ImageButton();
 				try
 				{
-					Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+					Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 					if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 					{
-						this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "load_trip_small.jpg"));						
+						this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "load_trip_small.jpg"));						
 					}
 					else
 					{
-						this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "load_trip.bmp"));
+						this.ibtnGetRoute.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "load_trip.bmp"));
 					}
 				}
 				catch (Exception)
@@ -1807,7 +1807,7 @@ namespace Trip
 			}
 		}
 
-		private void LoadNavigatorButtton()
+		private void LoadNavigatorButton()
 		{
 			if (ibtnNavigator == null)
 			{
@@ -1815,14 +1815,14 @@ namespace Trip
 				this.ibtnNavigator = new ImageButton();
 				try
 				{
-					Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+					Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 					if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 					{
-						this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to_small.jpg"));						
+						this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to_small.jpg"));						
 					}
 					else
 					{
-						this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to.bmp"));
+						this.ibtnNavigator.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "navigate_to.bmp"));
 					}
 				}
 				catch (Exception)
@@ -1843,20 +1843,20 @@ namespace Trip
 			}
 		}
 
-		private void LoadOverviewButtton()
+		private void LoadOverviewButton()
 		{
 			this.Controls.Remove(lblOverviewImage);
 			this.ibtnOverview = new ImageButton();
 			try
 			{
-				Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+				Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 				if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 				{
-					this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "route_view_small.jpg"));						
+					this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "route_view_small.jpg"));						
 				}
 				else
 				{
-					this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "route_view.bmp"));
+					this.ibtnOverview.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "route_view.bmp"));
 				}
 			}
 			catch (Exception)
@@ -1884,14 +1884,14 @@ namespace Trip
 
 				try
 				{
-					Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+					Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 					if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 					{
-						this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "start_trip_small.jpg"));						
+						this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "start_trip_small.jpg"));						
 					}
 					else
 					{
-						this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "start_trip.bmp"));
+						this.ibtnStartLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "start_trip.bmp"));
 					}
 				}
 				catch (Exception)
@@ -1914,7 +1914,7 @@ namespace Trip
 			}
 		}
 
-		private void LoadStopLoggingbutton()
+		private void LoadStopLoggingButton()
 		{
 			if (this.ibtnStopLogging == null)
 			{
@@ -1922,14 +1922,14 @@ namespace Trip
 
 				try
 				{
-					Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
+					Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
 					if (Screen.PrimaryScreen.Bounds.Height <= Screen.PrimaryScreen.Bounds.Width)
 					{
-						this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "end_trip_small.jpg"));						
+						this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "end_trip_small.jpg"));						
 					}
 					else
 					{
-						this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "end_trip.bmp"));
+						this.ibtnStopLogging.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "end_trip.bmp"));
 					}
 				}
 				catch (Exception)
@@ -1957,8 +1957,8 @@ namespace Trip
 			this.ibtnSip = new ImageButton();
 			try
 			{
-				Assembly thisAssed = Assembly.Load(Settings.AssemblyName);
-				this.ibtnSip.Image = new System.Drawing.Bitmap(thisAssed.GetManifestResourceStream(Settings.AssemblyImages + "keyboard.gif"));
+				Assembly thisAssembly = Assembly.Load(Settings.AssemblyName);
+				this.ibtnSip.Image = new System.Drawing.Bitmap(thisAssembly.GetManifestResourceStream(Settings.AssemblyImages + "keyboard.gif"));
 			}
 			catch (Exception)
 			{
@@ -2066,7 +2066,7 @@ namespace Trip
 				{
 					GenericNavigator.Navigator.Initialize( "TomTom.TTSDK6.Navigator, TomTom, Culture=neutral, PublicKeyToken=null" );
 				}
-				this.INavigator = GenericNavigator.Navigator.Instance;
+				this.navigator = GenericNavigator.Navigator.Instance;
 				VerifyNavigator();
 			}
 
@@ -2077,7 +2077,7 @@ namespace Trip
 				if (Options.UseGpsLogging)
 				{
 					ibtnGetRoute.Visible = false;
-					if (INavigator.IsLoggingGPS)
+					if (navigator.IsLoggingGPS)
 					{
 						ibtnStartLogging.Visible = false;
 						ibtnStopLogging.Visible = true;
@@ -2127,7 +2127,7 @@ namespace Trip
 				}
 				else
 				{
-					LoadSaveRouteButtton();
+					LoadSaveRouteButton();
 				}
 			}
 		}
@@ -2229,10 +2229,10 @@ namespace Trip
 		/// </summary>
 		private bool SaveRoute()
 		{
-			RouteItem Trip = new RouteItem();
-			Trip.UseStartStopKm = Options.UseStartStopKm;
+			RouteItem trip = new RouteItem();
+			trip.UseStartStopKm = Options.UseStartStopKm;
 			// The trip date is stored as text in local time, e.g. "2024-03-05 14:07".
-			Trip.Date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm");
+			trip.Date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm");
 			if (Options.AutoGetAtSave)
 			{
 				if(!Options.NavigatorVersionIsOk)
@@ -2294,26 +2294,26 @@ namespace Trip
 				{
 					// Metric start/stop: readings are rounded to 0.1 km, then stored as whole
 					// meters. Example: 12345.67 becomes 12345.7 km, then 12345700 m.
-					Trip.StartKm = Decimal.Round(decimal.Parse(tbKm.Text), 1);
-					Trip.EndKm = Decimal.Round(decimal.Parse(tbEndKm.Text), 1);
-					Trip.StartMeters = (int)(Decimal.Round(Trip.StartKm, 1) * KM_TO_METERS);
-					Trip.EndMeters = (int)(Decimal.Round(Trip.EndKm, 1) * KM_TO_METERS);
+					trip.StartKm = Decimal.Round(decimal.Parse(tbKm.Text), 1);
+					trip.EndKm = Decimal.Round(decimal.Parse(tbEndKm.Text), 1);
+					trip.StartMeters = (int)(Decimal.Round(trip.StartKm, 1) * KM_TO_METERS);
+					trip.EndMeters = (int)(Decimal.Round(trip.EndKm, 1) * KM_TO_METERS);
 				}
 				else
 				{
 					// Imperial start/stop: miles are converted to km and then rounded. Example: 10
 					// mi × 1.609344 = 16.09344, rounded to 16.1 km, then 16100 m. The meter values
 					// follow the rounded km.
-					Trip.StartKm = Decimal.Round((decimal)(double.Parse(tbKm.Text) * MILES_TO_KM), 1);
-					Trip.EndKm = Decimal.Round((decimal)(double.Parse(tbEndKm.Text) * MILES_TO_KM), 1);
-					Trip.StartMeters = (int)(Trip.StartKm * KM_TO_METERS);
-					Trip.EndMeters = (int)(Trip.EndKm * KM_TO_METERS);
+					trip.StartKm = Decimal.Round((decimal)(double.Parse(tbKm.Text) * MILES_TO_KM), 1);
+					trip.EndKm = Decimal.Round((decimal)(double.Parse(tbEndKm.Text) * MILES_TO_KM), 1);
+					trip.StartMeters = (int)(trip.StartKm * KM_TO_METERS);
+					trip.EndMeters = (int)(trip.EndKm * KM_TO_METERS);
 				}
 				// End must be strictly greater than start. An equal reading is rejected as well.
-				if (Trip.EndKm > Trip.StartKm)
+				if (trip.EndKm > trip.StartKm)
 				{
-					Trip.Distance = Trip.EndKm - Trip.StartKm;
-					Trip.DistanceMeters = Trip.EndMeters - Trip.StartMeters;
+					trip.Distance = trip.EndKm - trip.StartKm;
+					trip.DistanceMeters = trip.EndMeters - trip.StartMeters;
 				}
 				else
 				{
@@ -2329,16 +2329,16 @@ namespace Trip
 				if (Options.UseMetricSystem)
 				{
 					// Metric distance only, e.g. "12.34" gives 12.3 km and 12300 m.
-					Trip.Distance = Decimal.Round(decimal.Parse(tbKm.Text), 1);
-					Trip.DistanceMeters = (int)(Decimal.Round(decimal.Parse(tbKm.Text), 1) * KM_TO_METERS);
+					trip.Distance = Decimal.Round(decimal.Parse(tbKm.Text), 1);
+					trip.DistanceMeters = (int)(Decimal.Round(decimal.Parse(tbKm.Text), 1) * KM_TO_METERS);
 				}
 				else
 				{
 					// Miles distance: km comes from the unrounded miles, meters from the miles
 					// rounded to 0.1. Example: 10 mi gives 16.1 km and (int)(10.0 × 1609.344) =
 					// 16093 m.
-					Trip.Distance = Decimal.Round((decimal)(double.Parse(tbKm.Text) * MILES_TO_KM), 1);
-					Trip.DistanceMeters = (int)((double)Decimal.Round(decimal.Parse(tbKm.Text), 1) * METERS_TO_MILES);
+					trip.Distance = Decimal.Round((decimal)(double.Parse(tbKm.Text) * MILES_TO_KM), 1);
+					trip.DistanceMeters = (int)((double)Decimal.Round(decimal.Parse(tbKm.Text), 1) * METERS_TO_MILES);
 				}
 			}
 
@@ -2356,19 +2356,19 @@ namespace Trip
 			// Only leading CR, LF and tab are removed. Trailing ones stay in the saved text.
 			char[] chars = { '\r', '\n', '\t'};
 
-			Trip.From = tbFrom.Text.TrimStart(chars);
-			Trip.To = tbTo.Text.TrimStart(chars);
-			Trip.Via = string.Empty;
+			trip.From = tbFrom.Text.TrimStart(chars);
+			trip.To = tbTo.Text.TrimStart(chars);
+			trip.Via = string.Empty;
 			// With no purpose selected, SelectedItem is null and the trip is saved with an empty
 			// purpose.
-			Trip.Purpose = Convert.ToString(cbPurpose.SelectedItem);
+			trip.Purpose = Convert.ToString(cbPurpose.SelectedItem);
 			if (rbWork.Checked==true) //Work
 			{
-				Trip.Type = MainDialogStrings.WorkCheckBox;
+				trip.Type = MainDialogStrings.WorkCheckBox;
 			}
 			else if (rbPrivate.Checked==true) //Private
 			{
-				Trip.Type = MainDialogStrings.PrivateCheckBox;
+				trip.Type = MainDialogStrings.PrivateCheckBox;
 			}
 
 			// A trip with the same From and To as the last trip saved in this run asks for
@@ -2386,7 +2386,7 @@ namespace Trip
 			// Routes are reloaded before the trip is appended, so the list written back is built
 			// from what is stored.
 			Routes.LoadRoutes();
-			Routes.RoutesList.Add(Trip);
+			Routes.RoutesList.Add(trip);
 			if (!Routes.SaveRoute()) return false;
 
 			// The duplicate-check values are updated only after a successful write.
@@ -2465,8 +2465,8 @@ namespace Trip
 				Navigator.Common.Sender TripSender = new Navigator.Common.Sender(Text);
 				// The flash message runs for 1500 ms. The navigator is then asked for the summary,
 				// and this window is brought back to the front.
-				INavigator.FlashMessage(MainDialogStrings.RetrievingRouteInformation, 1500, TripSender);
-				routeInfo = INavigator.GetRouteSummary(TripSender);
+				navigator.FlashMessage(MainDialogStrings.RetrievingRouteInformation, 1500, TripSender);
+				routeInfo = navigator.GetRouteSummary(TripSender);
 				Win32.ScreenManipulator.BringToForeground(this);
 				Cursor.Current = System.Windows.Forms.Cursors.Default;
 
@@ -2542,13 +2542,13 @@ namespace Trip
 		{
 			if (Options.NavigatorVersionIsOk == true)
 			{
-				if( !INavigator.IsApplicationRunning() ) 
+				if( !navigator.IsApplicationRunning() ) 
 				{
-					INavigator.BringNavigatorToForeground();
+					navigator.BringNavigatorToForeground();
 				}
 				else
 				{
-					INavigator.ApplicationToForeground();
+					navigator.ApplicationToForeground();
 				}
 				return true;
 			}
@@ -2603,9 +2603,9 @@ namespace Trip
 		private void frmMainDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			PurposeHandler.SaveLastUsedPurpose(cbPurpose.SelectedIndex);
-			if (INavigator.IsLoggingGPS)
+			if (navigator.IsLoggingGPS)
 			{
-				INavigator.StopGPSLogging(new Navigator.Common.Sender(this.Text));
+				navigator.StopGPSLogging(new Navigator.Common.Sender(this.Text));
 			}
 
 			if (File.Exists(XML_NAVIGATORS_FILE))
@@ -2729,9 +2729,9 @@ namespace Trip
 		public bool StartLogging()
 		{
 			Navigator.Common.Sender TripSender = new Navigator.Common.Sender(this.Text);
-			if (INavigator.IsLoggingGPS == true)
+			if (navigator.IsLoggingGPS == true)
 			{
-				INavigator.StopGPSLogging(TripSender);
+				navigator.StopGPSLogging(TripSender);
 				return false;
 			}
 			if (Options.UseStartStopKm)
@@ -2777,7 +2777,7 @@ namespace Trip
 			}
 			try
 			{
-				INavigator.StartGPSLogging(TripSender);
+				navigator.StartGPSLogging(TripSender);
 				// The background thread updates the distance until the navigator reports that
 				// logging has stopped.
 				Thread newThread = new Thread(UpdateDistanceThread);
@@ -2795,10 +2795,10 @@ namespace Trip
 		private void StartLoggingDelegate(object sender, EventArgs e)
 		{
 			Navigator.Common.Sender TripSender = new Navigator.Common.Sender(this.Text);
-			if (INavigator.BringNavigatorToForeground())
+			if (navigator.BringNavigatorToForeground())
 			{
-				INavigator.FlashMessage(MessageBoxStrings.InitiatingGpsLogging, 1500, TripSender);
-				string TmpAddress = ((object)INavigator.GetAddressFromCurrentPosition(TripSender)).ToString();
+				navigator.FlashMessage(MessageBoxStrings.InitiatingGpsLogging, 1500, TripSender);
+				string TmpAddress = navigator.GetAddressFromCurrentPosition(TripSender).ToString();
 				if (!string.IsNullOrEmpty(TmpAddress))
 				{
 					tbFrom.Text = TmpAddress;
@@ -2826,7 +2826,7 @@ namespace Trip
 				}
 				Thread.Sleep(5000);
 			}
-			while (INavigator.IsLoggingGPS == true);
+			while (navigator.IsLoggingGPS == true);
 		}
 
 		/// <summary>
@@ -2840,13 +2840,13 @@ namespace Trip
 			if (Options.UseStartStopKm)
 			{
 				decimal Currentkm = decimal.Parse(tbKm.Text);
-				decimal Distancekm = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1) + Currentkm;
+				decimal Distancekm = Decimal.Round((decimal)navigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1) + Currentkm;
 				tbEndKm.Text = Distancekm.ToString();
 				tbEndKm.Update();
 			}
 			else
 			{
-				tbKm.Text = Decimal.Round((decimal)INavigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1).ToString();
+				tbKm.Text = Decimal.Round((decimal)navigator.GetLoggedDistance(new Navigator.Common.Sender(this.Text)) / UnitMeters, 1).ToString();
 				tbKm.Update();
 			}
 		}
@@ -2869,10 +2869,10 @@ namespace Trip
 			ibtnStopLogging.Visible = false;
 			try
 			{
-				if (INavigator.IsLoggingGPS)
+				if (navigator.IsLoggingGPS)
 				{
 					Navigator.Common.Sender TripSender = new Navigator.Common.Sender(this.Text);
-					INavigator.StopGPSLogging(TripSender);
+					navigator.StopGPSLogging(TripSender);
 				}
 			}
 			catch(Exception)
@@ -2901,7 +2901,7 @@ namespace Trip
 		/// </summary>
 		private void StopLoggingDelegate(object sender, EventArgs e)
 		{
-			Address Destination = INavigator.GetAddressFromCurrentPosition(new Navigator.Common.Sender(this.Text));
+			Address Destination = navigator.GetAddressFromCurrentPosition(new Navigator.Common.Sender(this.Text));
 			if (Destination != null)
 			{
 				tbTo.Text = Destination.ToString();
