@@ -362,15 +362,14 @@ namespace Vallanix.WindowsMobile.Forms
         /// <summary>
         /// Flag to determine if we are on Windows Mobile 5.0 or greater.
         /// </summary>
-        static readonly bool ismag;
+        static readonly bool isWM5OrLater;
 
         #endregion
 
         #region Constructors
 
         /// <summary>
-        /// Static field initializers run in textual order, so the end date can use the start date
-        /// because it is declared after it.
+        /// Reads the screen size, the OS version and the system button captions once.
         /// </summary>
         static MessageBoxDlg()
         {
@@ -390,7 +389,7 @@ namespace Vallanix.WindowsMobile.Forms
 
             // OS version 5.1 or later takes the menu path in Initialize instead of on-screen
             // buttons.
-            ismag = Environment.OSVersion.Version >= new Version(5, 1);
+            isWM5OrLater = Environment.OSVersion.Version >= new Version(5, 1);
 
 			strings = new Hashtable();
             hLibrary = LoadLibraryExW(@"\windows\gwes.exe", IntPtr.Zero, 2);//LOAD_LIBRARY_AS_DATAFILE
@@ -411,7 +410,7 @@ namespace Vallanix.WindowsMobile.Forms
 						// The length is a count of UTF-16 characters, so the byte buffer is twice
 						// as long. For example, 12 characters need 24 bytes.
 						lpBuffer = new byte[cchLength * 2];
-						Marshal.Copy(pString, lpBuffer, 0, (int)(cchLength * 2));
+						Marshal.Copy(pString, lpBuffer, 0, cchLength * 2);
 
 						string s = Encoding.Unicode.GetString(lpBuffer, 0, cchLength * 2);
 						// Splitting on the NUL character turns one stored string into its parts.
@@ -450,7 +449,7 @@ namespace Vallanix.WindowsMobile.Forms
             buttonHeight = 0;
 
             // For Phone Edition or 3-button messages we use the menu.
-            if ((ismag) || (buttons == MessageBoxButtons.AbortRetryIgnore) || (buttons == MessageBoxButtons.YesNoCancel))
+            if ((isWM5OrLater) || (buttons == MessageBoxButtons.AbortRetryIgnore) || (buttons == MessageBoxButtons.YesNoCancel))
             {
                 mainMenu1 = new MainMenu();
                 this.Menu = mainMenu1;
@@ -489,7 +488,7 @@ namespace Vallanix.WindowsMobile.Forms
             switch (buttons)
             {
                 case MessageBoxButtons.OK:
-                    if (!ismag)
+                    if (!isWM5OrLater)
                     {
 						button1.Text = ((string[])strings[515])[0];
                         button1.Click += new EventHandler(OnOk);
@@ -507,7 +506,7 @@ namespace Vallanix.WindowsMobile.Forms
                     break;
 
                 case MessageBoxButtons.OKCancel:
-                    if (!ismag)
+                    if (!isWM5OrLater)
                     {
 						button1.Text = ((string[])strings[515])[0];
                         button1.Click += new EventHandler(OnOk);
@@ -558,7 +557,7 @@ namespace Vallanix.WindowsMobile.Forms
                     break;
 
                 case MessageBoxButtons.YesNo:
-                    if (!ismag)
+                    if (!isWM5OrLater)
                     {
 						button1.Text = ((string[])strings[518])[0];
                         button1.Click += new EventHandler(OnYes);
@@ -579,7 +578,7 @@ namespace Vallanix.WindowsMobile.Forms
                     break;
 
                 case MessageBoxButtons.RetryCancel:
-                    if (!ismag)
+                    if (!isWM5OrLater)
                     {
 						button1.Text = ((string[])strings[519])[0];
                         button1.Click += new EventHandler(OnRetry);

@@ -820,7 +820,7 @@ namespace Trip
 
 			LoadSipButton();
 
-			// The navigator must be set up before VerifyNavigator, which checks navigator.
+			// The navigator must be set up before VerifyNavigator, which checks the navigator.
 			LoadNavigatorSettings();
 
 			VerifyNavigator();
