@@ -70,22 +70,22 @@ namespace Trip
                 REG_KEY = "SOFTWARE\\Vallanix\\Navigators";
 
             // Get Navigator
-            RegistryKey item1 = null;
+            RegistryKey key = null;
             // A failed registry read leaves DefaultNavigator null instead of making the type
             // initializer throw, which would leave Options unusable for the rest of the process.
             try
             {
-                item1 = Registry.LocalMachine.OpenSubKey(REG_KEY);
-                if (item1 != null)
+                key = Registry.LocalMachine.OpenSubKey(REG_KEY);
+                if (key != null)
                 {
-                    _DefaultNavigator = item1.GetValue("Default", null) as string;
+                    _DefaultNavigator = key.GetValue("Default", null) as string;
                     // The handle is nulled after Close so the finally block does not close it a
                     // second time.
-                    item1.Close(); item1 = null;
+                    key.Close(); key = null;
                 }
             }
             catch (Exception) { _DefaultNavigator = null; }
-            finally { try { if (item1 != null) item1.Close(); } catch (Exception) { } }
+            finally { try { if (key != null) key.Close(); } catch (Exception) { } }
         }
 
         #region public static int VerifyNavigator(INavigator Navigator)
@@ -432,21 +432,21 @@ namespace Trip
         /// </summary>
         public static void SetDefaultNavigator(string name)
         {
-            RegistryKey item1 = null;
+            RegistryKey key = null;
             bool KeyExists = false;
             try
             {
-                item1 = Registry.LocalMachine.OpenSubKey(REG_KEY);
-                if (item1 != null)
+                key = Registry.LocalMachine.OpenSubKey(REG_KEY);
+                if (key != null)
                 {
                     // This probe handle is not nulled, so the finally block closes it again; any
                     // exception from that second close is swallowed.
-                    item1.Close();
+                    key.Close();
                     KeyExists = true;
                 }
             }
             catch (Exception) { KeyExists = false; }
-            finally { try { if (item1 != null) item1.Close(); } catch (Exception) { } }
+            finally { try { if (key != null) key.Close(); } catch (Exception) { } }
 
             if (KeyExists)
             {
@@ -454,11 +454,11 @@ namespace Trip
                 {
                     // Opens the existing key for writing, since OpenSubKey above opened it
                     // read-only.
-                    item1 = Registry.LocalMachine.CreateSubKey(REG_KEY);
-                    if (item1 != null)
+                    key = Registry.LocalMachine.CreateSubKey(REG_KEY);
+                    if (key != null)
                     {
-                        item1.SetValue("Default", name, RegistryValueKind.String);
-                        item1.Close();
+                        key.SetValue("Default", name, RegistryValueKind.String);
+                        key.Close();
                         // The cached value changes only after the write succeeds. If the write
                         // fails, the catch block clears the cache to null rather than keeping the
                         // old name.
@@ -466,7 +466,7 @@ namespace Trip
                     }
                 }
                 catch (Exception) { _DefaultNavigator = null; }
-                finally { try { if (item1 != null) item1.Close(); } catch (Exception) { } }
+                finally { try { if (key != null) key.Close(); } catch (Exception) { } }
             }
         }
         #endregion
@@ -503,7 +503,7 @@ namespace Trip
             _Navigators = new List<string>();
             if (!File.Exists(file_name)) return false;
             XmlTextReader reader = null;
-            int index = -1; string name = "";
+            int index = -1; string defaultName = "";
             try
             {
                 reader = new XmlTextReader(file_name);
@@ -523,11 +523,11 @@ namespace Trip
                                 // attributes, and the attribute order, matter.
                                 reader.MoveToFirstAttribute();
                                 if (reader.Name == "default")
-                                    name = reader.Value;
+                                    defaultName = reader.Value;
                             }
                             else
                             {
-                                string tmp = reader.Name;
+                                string navigatorName = reader.Name;
                                 reader.MoveToFirstAttribute();
                                 if (reader.Name == "installed")
                                 {
@@ -535,7 +535,7 @@ namespace Trip
                                     // whole list, not just the bad entry.
                                     if (Convert.ToInt32(reader.Value) != 0)
                                     {
-                                        if (tmp == name)
+                                        if (navigatorName == defaultName)
                                         {
                                             // Records where the default navigator sits in the
                                             // list. For example, with entries A(installed) B(not
@@ -543,7 +543,7 @@ namespace Trip
                                             // becomes 1.
                                             index = _Navigators.Count;
                                         }
-                                        _Navigators.Add(tmp);
+                                        _Navigators.Add(navigatorName);
                                     }
                                 }
                             }

@@ -62,7 +62,7 @@ namespace Trip
                 XmlTextReader reader = null;
                 try
                 {
-                    string currentAssembly = string.Empty;
+                    string currentElement = string.Empty;
                     reader = new XmlTextReader(file);
                     // With no resolver, external DTDs and entities are not fetched while the file
                     // is read.
@@ -76,11 +76,11 @@ namespace Trip
                             // The last element name seen decides which field the next text node
                             // fills. An unknown element leaves every field unchanged, and a later
                             // duplicate element overwrites an earlier one.
-                            currentAssembly = reader.Name;
+                            currentElement = reader.Name;
                         }
                         else if (XmlNodeType.Text == reader.NodeType)
                         {                            
-                            switch (currentAssembly)
+                            switch (currentElement)
                             {
                                 case "AssemblyName":
                                     _assemblyName = reader.Value;
