@@ -147,7 +147,7 @@ namespace Trip
 
 			// 524 bytes holds the 4-byte address type followed by 260 UTF-16 characters (4 + 260 *
 			// 2).
-			byte[] buffer1 = new byte[524];
+			byte[] buffer = new byte[524];
 
 			try
 			{
@@ -156,7 +156,7 @@ namespace Trip
 				{
 					// The buffer stays pinned only inside this block, so the struct must be read
 					// from it here, before the pointer becomes invalid.
-					fixed (byte* pfixedBuffer = buffer1)
+					fixed (byte* pfixedBuffer = buffer)
 					{
 						// Call the dll
 						IntPtr ip = SmsGetPhoneNumber((IntPtr)pfixedBuffer);
