@@ -42,9 +42,8 @@ namespace Trip
                     oTextWriter.WriteEndElement();
                     oTextWriter.Close();
                 }
-                catch(Exception e)
+                catch (Exception)
                 {
-                    String s = e.Message;
                     return false;
                 }
             }
@@ -102,9 +101,8 @@ namespace Trip
                 }
                 return true;
             }
-            catch (XmlException e)
+            catch (XmlException)
             {
-                String s = e.Message;
                 return false;
             }
             finally { if (oTextReader != null) oTextReader.Close(); }
@@ -274,14 +272,12 @@ namespace Trip
                 doc.Save(XML_PURPOSE_FILE);
                 return true;
             }
-            catch (IOException e)
+            catch (IOException)
             {
-                String s = e.Message;
                 return false;
             }
-            catch (XmlException e)
+            catch (XmlException)
             {
-                String s = e.Message;
                 return false;
             }
             catch

@@ -171,10 +171,8 @@ namespace Trip
 
                     routesXmlWriter.Close();
                 }
-                catch (System.IO.IOException ex)
+                catch (System.IO.IOException)
                 {
-                    string message = ex.Message;
-                    
                     // if the file was truncated we delete it
                     if (System.IO.File.Exists(XML_ROUTES_FILE))
                         System.IO.File.Delete(XML_ROUTES_FILE);
@@ -279,22 +277,16 @@ namespace Trip
                     }
                 }
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
-                string message = ex.Message;
-                
                 return false;
             }
-            catch (System.Xml.XmlException ex)
+            catch (System.Xml.XmlException)
             {
-                string message = ex.Message; 
-                
                 return false;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                string message = ex.Message; 
-
                 return false;
             }
             finally
@@ -328,10 +320,8 @@ namespace Trip
 
                     routesXmlWriter.Close();
                 }
-                catch (System.IO.IOException ex)
+                catch (System.IO.IOException)
                 {
-                    string message = ex.Message;
-
                     // if the file was truncated we close and delete it
                     if (routesXmlWriter != null)
                         routesXmlWriter.Close();
@@ -390,22 +380,16 @@ namespace Trip
 
                 routesXmlWriter.Close();
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
-                string message = ex.Message;
-
                 return false;
             }
-            catch (System.Xml.XmlException ex)
+            catch (System.Xml.XmlException)
             {
-                string message = ex.Message;
-
                 return false;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                string message = ex.Message;
-
                 return false;
             }
             finally

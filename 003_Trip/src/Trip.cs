@@ -1233,14 +1233,12 @@ namespace Trip.Language
                 if (list.Count > 0)
                     bResult = true;
             }
-            catch (System.Xml.XmlException e)////if error, return false
+            catch (System.Xml.XmlException)////if error, return false
             {
-                string d = e.Message;
                 bResult = false;
             }
-            catch (System.Exception e)////if error, return false
+            catch (System.Exception)////if error, return false
             {
-                string d = e.Message;
                 bResult = false;
             }
             finally// will not execute return in here
