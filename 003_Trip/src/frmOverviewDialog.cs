@@ -501,7 +501,7 @@ namespace Trip
 					}
 					else
 					{
-						s[4] = Decimal.Round((decimal)(item.DistanceMeters / (double)MILES), 1).ToString();
+						s[4] = Decimal.Round((decimal)(item.DistanceMeters / MILES), 1).ToString();
 					}
 
 					s[5] = item.From;
