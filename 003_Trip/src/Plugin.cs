@@ -13,7 +13,6 @@ using BepInEx.Bootstrap;
 
 
 #pragma warning disable CS0618 
-#pragma warning disable CS0618 
 
 
 namespace Trip;
