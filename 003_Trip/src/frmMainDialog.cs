@@ -2498,7 +2498,7 @@ namespace Trip
 							double StartTripMeters = double.Parse(tbKm.Text)*METERS_TO_MILES;
 							double CurrentTripMeters = StartTripMeters + EndTripMeters;
 							tbKm.Text = Decimal.Round(decimal.Parse(tbKm.Text), 1).ToString();
-							tbEndKm.Text = Decimal.Round((decimal)(double)((double)CurrentTripMeters / METERS_TO_MILES), 1).ToString();
+							tbEndKm.Text = Decimal.Round((decimal)(CurrentTripMeters / METERS_TO_MILES), 1).ToString();
 						}
 					}
 					else
@@ -2511,7 +2511,7 @@ namespace Trip
 						}
 						else
 						{
-							tbKm.Text = Decimal.Round((decimal)(double)((double)routeInfo.DistanceMeters / METERS_TO_MILES), 1).ToString();
+							tbKm.Text = Decimal.Round((decimal)(routeInfo.DistanceMeters / METERS_TO_MILES), 1).ToString();
 						}
 					}
 
